@@ -1,0 +1,115 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using DSSharedObjects;
+
+namespace IDManager
+{
+	/// <summary>
+	/// Adds a button, which invokes an Command to the Studio
+	/// </summary>
+	public class IDArrayBuilder : VS6AddIn.IVS6AddInPlugIn
+	{
+		#region Constructor
+		public IDArrayBuilder()
+		{
+
+		}
+		#endregion Constructor
+
+		#region public Methods
+		public Control[] GetConfigObjects()
+		{
+			// Return the Control which will be placed in Options Dialog
+			Control [] ctrls = new Control[1];
+			ctrls[0] = new IDBuilderOptions();
+			return ctrls;
+		}
+
+		public int ButtonType
+		{
+			/// <summary>
+			/// Returns the Tool's ButtonType (Tool or Macro) for which you wish to invoke the plugin.
+			/// (1-Tool, 2-Macro)
+			/// </summary>
+			get
+			{  
+				return 1;
+			}
+		}
+
+		public int ButtonNr
+		{
+			/// <summary>
+			/// Returns the Tool's button number (IDM_TOOL_?????) for which you wish to invoke the plugin.
+			/// (Use 0 if ButtonType is 2)
+			/// </summary>
+			get
+			{  
+				return 18;
+			}
+		}
+
+		public string CommandName
+		{
+			/// <summary>
+			/// Returns the name under Tools->Macros where you find the command.
+			/// (Use empty string "" if ButtonType is 1)
+			/// </summary>
+			get
+			{  
+				return "GetIDArray";
+			}
+		}
+
+		public string CommandDefs
+		{
+			get
+			{  
+				return "GetIDArray\nID-Builder\nBuilds an ID Array for the Resource-IDs.\nResource-ID Array Builder";
+			}
+		}
+
+		public bool InvokeCommand(DSSharedObjects.Application App)
+		{
+			bool Handled=false;
+	
+			try
+			{
+				RHParser.GetIDArray(App);
+				Handled = true;    
+				return Handled;
+			}
+			finally
+			{
+				if(App != null)
+				{
+					Marshal.ReleaseComObject(App);
+					App = null;       
+				}
+			}
+		}
+
+		public System.Drawing.Bitmap LargeBitmap
+		{
+			get
+			{
+				return new System.Drawing.Bitmap(System.Reflection.Assembly.GetAssembly(typeof(IDArrayBuilder)).GetManifestResourceStream("IDManager.Resources.LargeAB.bmp"));
+			}
+		}
+
+		public System.Drawing.Bitmap SmallBitmap
+		{
+			get
+			{
+				return new System.Drawing.Bitmap(System.Reflection.Assembly.GetAssembly(typeof(IDArrayBuilder)).GetManifestResourceStream("IDManager.Resources.SmallAB.bmp"));
+			}
+		}
+
+		public void ShutDown(bool bLastTime)
+		{
+
+		}
+		#endregion public Methods
+	}
+}
