@@ -61,6 +61,13 @@ namespace DSSharedObjects {
     [ComImport()]
     public interface IProjects : System.Collections.IEnumerable {
         
+        [DispId(2)]
+        int Count {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(2)]
+            get;
+        }
+        
         [DispId(-4)]
         [TypeLibFuncAttribute(TypeLibFuncFlags.FHidden)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
@@ -150,6 +157,12 @@ namespace DSSharedObjects {
         [TypeLibFuncAttribute(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
         public virtual extern void Reserved10();
         
+        [DispId(1)]
+        public virtual extern string FullName {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+        
         extern string IDispGenericProject.Name {
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;
@@ -193,6 +206,12 @@ namespace DSSharedObjects {
         [DispId(0)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern Project Item([In][MarshalAs(UnmanagedType.Struct)] object Index);
+        
+        [DispId(2)]
+        public virtual extern int Count {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
         
         extern object IDispProjects.Application {
             [MethodImpl(MethodImplOptions.InternalCall)]

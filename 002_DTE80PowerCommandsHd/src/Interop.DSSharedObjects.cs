@@ -40,6 +40,12 @@ namespace DSSharedObjects {
         [return: MarshalAs(UnmanagedType.IDispatch)]
         public virtual extern object Open([In()] [MarshalAs(UnmanagedType.BStr)] string filename, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object vtDocType, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object vtBoolReadOnly);
         
+        [DispIdAttribute(((int)(1)))]
+        public virtual extern int Count {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            get;
+        }
+        
         extern int IDispDocuments.Count {
             [MethodImplAttribute(MethodImplOptions.InternalCall)]
             get;
@@ -149,6 +155,41 @@ namespace DSSharedObjects {
     [TypeLibTypeAttribute(((System.Int16)(4176)))]
     [DefaultMemberAttribute("Name")]
     public interface IApplication {
+        
+        [DispIdAttribute((int)(13))]
+        object ActiveDocument {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [DispIdAttribute((int)(13))]
+            get;
+        }
+        
+        [DispIdAttribute((int)(15))]
+        object Documents {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [DispIdAttribute((int)(15))]
+            get;
+        }
+        
+        [DispIdAttribute((int)(6))]
+        object Debugger {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [DispIdAttribute((int)(6))]
+            get;
+        }
+        
+        [DispIdAttribute((int)(19))]
+        object Projects {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [DispIdAttribute((int)(19))]
+            get;
+        }
+        
+        [DispIdAttribute((int)(30))]
+        object ActiveProject {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [DispIdAttribute((int)(30))]
+            get;
+        }
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(((int)(21)))]
@@ -263,51 +304,39 @@ namespace DSSharedObjects {
     }
     
     [ComVisibleAttribute(false)]
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     public delegate void IApplicationEvents_BeforeApplicationShutDownEventHandler();
     
     [ComVisibleAttribute(false)]
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     public delegate void IApplicationEvents_BeforeBuildStartEventHandler();
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_BeforeDocumentCloseEventHandler([In()] [MarshalAs(UnmanagedType.IDispatch)] object theDocument);
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_BuildFinishEventHandler([In()] int nNumErrors, [In()] int nNumWarnings);
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_DocumentOpenEventHandler([In()] [MarshalAs(UnmanagedType.IDispatch)] object theDocument);
     
     [ComVisibleAttribute(false)]
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     public delegate void IApplicationEvents_DocumentSaveEventHandler([In()] [MarshalAs(UnmanagedType.IDispatch)] object theDocument);
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_NewDocumentEventHandler([In()] [MarshalAs(UnmanagedType.IDispatch)] object theDocument);
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_NewWorkspaceEventHandler();
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_WindowActivateEventHandler([In()] [MarshalAs(UnmanagedType.IDispatch)] object theWindow);
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_WindowDeactivateEventHandler([In()] [MarshalAs(UnmanagedType.IDispatch)] object theWindow);
     
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     [ComVisibleAttribute(false)]
     public delegate void IApplicationEvents_WorkspaceCloseEventHandler();
     
     [ComVisibleAttribute(false)]
-    [TypeLibTypeAttribute(((System.Int16)(16)))]
     public delegate void IApplicationEvents_WorkspaceOpenEventHandler();
     
     [ComImportAttribute()]

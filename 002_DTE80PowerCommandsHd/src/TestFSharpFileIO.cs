@@ -69,6 +69,137 @@ namespace DSSharedObjects
         [DispId(35)]
         public virtual extern void AddProject([In] [MarshalAs(UnmanagedType.BStr)] string szName, [In] [MarshalAs(UnmanagedType.BStr)] string szPath, [In] [MarshalAs(UnmanagedType.BStr)] string szType, [In] [MarshalAs(UnmanagedType.Struct)] object bAddDefaultFolders);
 
+        [DispId(13)]
+        public virtual extern object ActiveDocument
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        [DispId(15)]
+        public virtual extern object Documents
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        [DispId(6)]
+        public virtual extern object Debugger
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        [DispId(19)]
+        public virtual extern object Projects
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        [DispId(30)]
+        public virtual extern object ActiveProject
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        public virtual extern event IApplicationEvents_BeforeApplicationShutDownEventHandler BeforeApplicationShutDown;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_BeforeApplicationShutDown(IDispApplicationEvents_BeforeApplicationShutDownEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_BeforeApplicationShutDown(IDispApplicationEvents_BeforeApplicationShutDownEventHandler value);
+
+        public virtual extern event IApplicationEvents_BeforeBuildStartEventHandler BeforeBuildStart;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_BeforeBuildStart(IDispApplicationEvents_BeforeBuildStartEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_BeforeBuildStart(IDispApplicationEvents_BeforeBuildStartEventHandler value);
+
+        public virtual extern event IApplicationEvents_BeforeDocumentCloseEventHandler BeforeDocumentClose;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_BeforeDocumentClose(IDispApplicationEvents_BeforeDocumentCloseEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_BeforeDocumentClose(IDispApplicationEvents_BeforeDocumentCloseEventHandler value);
+
+        public virtual extern event IApplicationEvents_BuildFinishEventHandler BuildFinish;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_BuildFinish(IDispApplicationEvents_BuildFinishEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_BuildFinish(IDispApplicationEvents_BuildFinishEventHandler value);
+
+        public virtual extern event IApplicationEvents_DocumentOpenEventHandler DocumentOpen;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_DocumentOpen(IDispApplicationEvents_DocumentOpenEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_DocumentOpen(IDispApplicationEvents_DocumentOpenEventHandler value);
+
+        public virtual extern event IApplicationEvents_DocumentSaveEventHandler DocumentSave;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_DocumentSave(IDispApplicationEvents_DocumentSaveEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_DocumentSave(IDispApplicationEvents_DocumentSaveEventHandler value);
+
+        public virtual extern event IApplicationEvents_NewDocumentEventHandler NewDocument;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_NewDocument(IDispApplicationEvents_NewDocumentEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_NewDocument(IDispApplicationEvents_NewDocumentEventHandler value);
+
+        public virtual extern event IApplicationEvents_NewWorkspaceEventHandler NewWorkspace;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_NewWorkspace(IDispApplicationEvents_NewWorkspaceEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_NewWorkspace(IDispApplicationEvents_NewWorkspaceEventHandler value);
+
+        public virtual extern event IApplicationEvents_WindowActivateEventHandler WindowActivate;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_WindowActivate(IDispApplicationEvents_WindowActivateEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_WindowActivate(IDispApplicationEvents_WindowActivateEventHandler value);
+
+        public virtual extern event IApplicationEvents_WindowDeactivateEventHandler WindowDeactivate;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_WindowDeactivate(IDispApplicationEvents_WindowDeactivateEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_WindowDeactivate(IDispApplicationEvents_WindowDeactivateEventHandler value);
+
+        public virtual extern event IApplicationEvents_WorkspaceCloseEventHandler WorkspaceClose;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_WorkspaceClose(IDispApplicationEvents_WorkspaceCloseEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_WorkspaceClose(IDispApplicationEvents_WorkspaceCloseEventHandler value);
+
+        public virtual extern event IApplicationEvents_WorkspaceOpenEventHandler WorkspaceOpen;
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_WorkspaceOpen(IDispApplicationEvents_WorkspaceOpenEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_WorkspaceOpen(IDispApplicationEvents_WorkspaceOpenEventHandler value);
+
         extern int IDispApplication.Height
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -356,6 +487,20 @@ namespace DSSharedObjects
         [TypeLibFunc(TypeLibFuncFlags.FRestricted | TypeLibFuncFlags.FHidden)]
         [DispId(59)]
         public virtual extern void Reserved10();
+
+        [DispId(0)]
+        public virtual extern string Name
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
+        [DispId(1)]
+        public virtual extern string FullName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
 
         extern string IDispGenericDocument.Name
         {

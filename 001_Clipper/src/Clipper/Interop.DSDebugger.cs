@@ -73,9 +73,14 @@ namespace DSDebugger {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(19)]
         void SetNextStatement([In] [Optional] [MarshalAs(UnmanagedType.Struct)] object Selection);
+        [DispId(5)]
+        DsExecutionState ProcessState {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(5)]
+            get;
+        }
     }
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void IDebuggerEvents_BreakpointHitEventHandler([In] [MarshalAs(UnmanagedType.IDispatch)] object pBreakpoint);
     [ComImport]
     [Guid("34C6301A-AE64-11CF-AB59-00AA00C091A1")]
@@ -108,7 +113,7 @@ namespace DSDebugger {
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("34C63003-AE64-11CF-AB59-00AA00C091A1")]
     [ComSourceInterfaces("DSDebugger.IDispDebuggerEvents\0DSDebugger.IDebuggerEvents\0\0")]
-    public partial class DebuggerClass : IDebugger, Debugger, IDispDebuggerEvents_Event, IDispDebugger, IDebuggerEvents_Event {
+    public partial class DebuggerClass : IDebugger, Debugger, IDispDebuggerEvents_Event, IDispDebugger {
         [DispId(9)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Go();
@@ -143,6 +148,11 @@ namespace DSDebugger {
         [DispId(19)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetNextStatement([In] [Optional] [MarshalAs(UnmanagedType.Struct)] object Selection);
+        [DispId(5)]
+        public virtual extern DsExecutionState ProcessState {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
         extern int IDispDebugger.DefaultRadix {
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;

@@ -315,6 +315,13 @@ namespace DSSharedObjects {
     [DefaultMember("Item")]
     [ComImport()]
     public interface IDocuments : System.Collections.IEnumerable {
+        [DispId(1)]
+        int Count {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(1)]
+            get;
+        }
+        
         [TypeLibFunc(((short) (65)))]
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler" +
@@ -351,6 +358,20 @@ namespace DSSharedObjects {
     [DefaultMember("Name")]
     [ComImport()]
     public interface IGenericDocument {
+        [DispId(0)]
+        string Name {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(0)]
+            get;
+        }
+        
+        [DispId(1)]
+        string FullName {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(1)]
+            get;
+        }
+        
         [DispId(11)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -432,6 +453,13 @@ namespace DSSharedObjects {
     [DefaultMember("Name")]
     [ComImport()]
     public interface IGenericProject {
+        [DispId(1)]
+        string FullName {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [DispId(1)]
+            get;
+        }
+        
         [TypeLibFunc(((short) (65)))]
         [DispId(50)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -92,4 +92,10 @@ namespace VS6AddIn
 		void ShutDown(bool bLastTime);
 	
 	}
+
+	// button types of the plug-ins' toolbar buttons (DevStudio's DsButtonType)
+	public enum VS6SoftkeyButtonType
+	{
+		Auto_selection = 1
+	}
 }

@@ -233,7 +233,7 @@ namespace VS6AddInUtils
         {
             FileInfo fi = new FileInfo(sProject);
 
-            FileInfo fiSCC = new FileInfo(fi.DirectoryName + @"\mssccprj.scc");
+            FileInfo fiSCC = new FileInfo(Path.Combine(fi.DirectoryName, "mssccprj.scc"));
 
             sDbPath = sPrjPath = sData = "";
 
@@ -263,7 +263,7 @@ namespace VS6AddInUtils
 
                 if (mat.Success)
                 {
-                    sDbPath = mat.Result("${Path}") + @"\srcsafe.ini";
+                    sDbPath = Path.Combine(mat.Result("${Path}"), "srcsafe.ini");
                     sPrjPath = mat.Result("${Project}");
                     sData = mat.Result("${Data}");
                     return true;

@@ -16,7 +16,7 @@ class CVS6AddIn
 			//make sure we can find all the dll's we need
 			Assembly assy = System.Reflection.Assembly.GetExecutingAssembly();
 			FileInfo fi = new FileInfo(assy.Location);
-			assy = Assembly.LoadFrom(string.Format("{0}\\{1}\\{2}", fi.DirectoryName,"netmultiaddin","VS6AddIn.dll"));
+			assy = Assembly.LoadFrom(Path.Combine(fi.DirectoryName, "netmultiaddin", "VS6AddIn.dll"));
 			if( assy != null)
 			{
 				m_pType = assy.GetType("VS6AddIn.PlugInManager");

@@ -181,7 +181,6 @@ namespace DSDebugger
 		[DispId(1)]
 		void BreakpointHit([In][MarshalAs(UnmanagedType.IDispatch)] object pBreakpoint);
 	}
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IDispDebuggerEvents_BreakpointHitEventHandler([In][MarshalAs(UnmanagedType.IDispatch)] object pBreakpoint);
 }
