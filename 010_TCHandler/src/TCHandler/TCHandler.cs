@@ -9,6 +9,7 @@ using VS6AddInUtils;
 
 using DSSharedObjects;
 using DSTextEditor;
+using Application = DSSharedObjects.Application;
 
 namespace TCHandler
 {
