@@ -44,12 +44,6 @@ namespace DevStudio
 		/// </summary>
 		public event EventHandler Changed;
 
-		/// <summary>
-		/// ExecuteCommand of DevStudio's own commands
-		/// </summary>
-		public event CommandEventHandler CommandExecuted;
-		public delegate void CommandEventHandler(string sCommand);
-
 		public DevStudioApplication()
 		{
 			m_Documents = new Documents(this);
@@ -133,9 +127,8 @@ namespace DevStudio
 
 		public void ExecuteCommand(string szCommandName)
 		{
+			// DevStudio's own commands are only written to the output
 			PrintToOutputWindow(szCommandName);
-			if (CommandExecuted != null)
-				CommandExecuted(szCommandName);
 		}
 
 		public bool AddCommand(string szCmdName, string szMethodName, int nBitmapOffset, int dwCookie)
