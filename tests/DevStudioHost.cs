@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using DevStudio;
 using Xunit;
 
+// the hosts share one WinForms and Application.OpenForms: their tests must not run at the same time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NetMultiAddIn.Tests
 {
 	/// <summary>
