@@ -46,6 +46,14 @@ namespace NetMultiAddIn.Tests
 		/// </summary>
 		public void Run(string sCommand, params Action<Form>[] answers)
 		{
+			Answer(() => App.InvokeCommand(sCommand), answers);
+		}
+
+		/// <summary>
+		/// calls call; each modal form it opens is handed to the next answer, in order
+		/// </summary>
+		public static void Answer(Action call, params Action<Form>[] answers)
+		{
 			int nAnswer = 0;
 			Exception exAnswer = null;
 			Timer timer = new Timer();
@@ -74,7 +82,7 @@ namespace NetMultiAddIn.Tests
 			timer.Start();
 			try
 			{
-				App.InvokeCommand(sCommand);
+				call();
 			}
 			finally
 			{

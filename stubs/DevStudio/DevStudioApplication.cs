@@ -44,6 +44,12 @@ namespace DevStudio
 		/// </summary>
 		public event EventHandler Changed;
 
+		static DevStudioApplication()
+		{
+			// plug-ins create SourceSafe databases with `new VSSDatabaseClass()`
+			SourceSafe.VssDatabase.Register();
+		}
+
 		public DevStudioApplication()
 		{
 			m_Documents = new Documents(this);
