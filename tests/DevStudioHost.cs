@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using DevStudio;
 using Xunit;
 
+// the hosts of all test classes find their modal forms in the process-wide Application.OpenForms: one class at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NetMultiAddIn.Tests
 {
 	/// <summary>

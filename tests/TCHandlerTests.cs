@@ -55,6 +55,7 @@ namespace NetMultiAddIn.Tests
 
 			m_Host.Run("NetMultiAddInOptions", frm =>
 			{
+				DevStudioHost.Find<TabControl>(frm).SelectedTab = (TabPage)DevStudioHost.Find<TCHOptions>(frm).Parent;	// Default acts on the shown page
 				DevStudioHost.Click(frm, "bDefault");
 				DevStudioHost.Click(frm, "bApply");
 				DevStudioHost.Click(frm, "bCancel");

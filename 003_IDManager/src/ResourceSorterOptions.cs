@@ -91,6 +91,8 @@ namespace IDManager
 																				  new System.Data.UniqueConstraint("Constraint2", new string[] {
 																																								   "Number"}, false)});
 			this.dtPrefixes.TableName = "Prefixes";
+			this.dtPrefixes.RowChanged += new System.Data.DataRowChangeEventHandler(this.dtTable_RowChanged);
+			this.dtPrefixes.RowDeleted += new System.Data.DataRowChangeEventHandler(this.dtTable_RowChanged);
 			// 
 			// dcPrefix
 			// 
@@ -116,6 +118,8 @@ namespace IDManager
 																			   new System.Data.UniqueConstraint("Constraint2", new string[] {
 																																								"Number"}, false)});
 			this.dtFixed.TableName = "Fixed";
+			this.dtFixed.RowChanged += new System.Data.DataRowChangeEventHandler(this.dtTable_RowChanged);
+			this.dtFixed.RowDeleted += new System.Data.DataRowChangeEventHandler(this.dtTable_RowChanged);
 			// 
 			// dcID
 			// 
@@ -206,6 +210,8 @@ namespace IDManager
 		public void LoadDefault()
 		{
 			m_SuppressModify = true;
+			dtPrefixes.Clear();
+			dtFixed.Clear();
 			RHParser.ReadInitialValues(dtPrefixes, "", "Prefix.txt");
 			RHParser.ReadInitialValues(dtFixed, "", "Fixed.txt");
 			cbReadInitial.Checked = true;
@@ -254,6 +260,12 @@ namespace IDManager
 		#endregion private functions
 
 		private void cbReadInitial_CheckedChanged(object sender, EventArgs e)
+		{
+			if (!m_SuppressModify && sme != null)
+				sme(this, e);
+		}
+
+		private void dtTable_RowChanged(object sender, System.Data.DataRowChangeEventArgs e)
 		{
 			if (!m_SuppressModify && sme != null)
 				sme(this, e);

@@ -2,6 +2,7 @@ using System ;
 using System.Windows.Forms ;				// for MessageBox
 using System.Text.RegularExpressions ;		// for RegEx
 using System.IO ;							// for StreamReader
+using DSSharedObjects;
 using DSTextEditor;
 using VS6AddInUtils;
 

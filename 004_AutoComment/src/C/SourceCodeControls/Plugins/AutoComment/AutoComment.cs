@@ -80,6 +80,14 @@ namespace AutoComment
 			return iCount * (Environment.NewLine.Length - 1);
 		}
 
+		/// <summary>
+		/// the lines a comment string adds (GetNewLineCount gives 0 where Environment.NewLine is "\n")
+		/// </summary>
+		private static int GetLineCount(string sText)
+		{
+			return sText.Split('\n').Length - 1;
+		}
+
 		public bool InvokeCommand(DSSharedObjects.Application App)
 		{
 			ITextDocument ps2 = null;
@@ -111,7 +119,7 @@ namespace AutoComment
 								ps.GoToLine(iTop, DsMovementOptions.dsMove);
 								ps.Delete(sStartCom.Length - GetNewLineCount(sStartCom));
 								ps.GoToLine(iTop, DsMovementOptions.dsMove);
-								ps.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) - GetNewLineCount(sStartCom) - GetNewLineCount(sEndCom));
+								ps.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) - GetLineCount(sStartCom) - GetLineCount(sEndCom));
 							}
 							else
 							{
@@ -120,7 +128,7 @@ namespace AutoComment
 								ps.GoToLine(iTop, DsMovementOptions.dsMove);
 								ps.Text = sStartCom;
 								ps.GoToLine(iTop, DsMovementOptions.dsMove);
-								ps.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) + GetNewLineCount(sStartCom) + GetNewLineCount(sEndCom));
+								ps.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) + GetLineCount(sStartCom) + GetLineCount(sEndCom));
 							}
 						}
 						else
