@@ -528,7 +528,7 @@ namespace RegexSearcher
 
 		private void cLocation_SelectionChangeCommitted(object sender, System.EventArgs e)
 		{
-			bool	bEnableFolder = cLocation.SelectedIndex == (int)SearchLocations.kFolder;
+			bool	bEnableFolder = cLocation.SelectedIndex == (int)SearchLocations.FilesInFolder;
 
 			lFolder.Enabled = tFolder.Enabled = bSelFolder.Enabled = bEnableFolder;
 		}
@@ -542,7 +542,7 @@ namespace RegexSearcher
 			tExp.Text = RegistryUtils.GetProfileString(REG_ROOT, REG_REGEXP);
 			cExt.Text = RegistryUtils.GetProfileString(REG_ROOT, REG_EXT);
 			cLocation.SelectedIndex = RegistryUtils.GetProfileInt(REG_ROOT, REG_LOCATION, cLocation.FindStringExact(
-				"All project documents"));
+				"All documents in the current project"));
 			tFolder.Text = RegistryUtils.GetProfileString(REG_ROOT, REG_FOLDER);
 
 			cbPane2.Checked = RegistryUtils.GetProfileInt(REG_ROOT, REG_PANE2) != 0;
