@@ -797,8 +797,8 @@ namespace RegexSearcher
 
 		public string ExpressionArchiveFile
 		{
-			get {return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
-				@"\GalneVio\RegexSearcher\exparchive.xml";}
+			get {return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+				"GalneVio", "RegexSearcher", "exparchive.xml");}
 		}
 
 		private void BuildArchiveMenu()
