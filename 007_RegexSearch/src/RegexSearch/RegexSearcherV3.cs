@@ -33,6 +33,7 @@ namespace RegexSearcher
 		private int m_nMatches = 0;
 		private SearchDelegate m_sd = null;
 		private IAsyncResult m_ar = null;
+		private object m_pActiveDoc = null;	// the current document, taken before a new one becomes active
 		#endregion
 		#region Internal Data Members
 		internal SearchLocations	m_SearchLocation; 
@@ -140,6 +141,7 @@ namespace RegexSearcher
 		}
 		private void ProgressForm_Load(object sender, System.EventArgs e)
 		{
+			m_pActiveDoc = m_pApp.ActiveDocument;
 			if (m_bUseNewDoc)
 			{
 				DSSharedObjects.IDocuments pDocs = null;
@@ -189,7 +191,7 @@ namespace RegexSearcher
                     DSTextEditor.ITextSelection pSel = null;
                     try 
                     { 
-	                    pActiveDoc = m_pApp.ActiveDocument as DSTextEditor.ITextDocument; 
+	                    pActiveDoc = m_pActiveDoc as DSTextEditor.ITextDocument; 
 	                    if (pActiveDoc != null) 
 	                    { 
 		                    pSel = pActiveDoc.Selection as DSTextEditor.ITextSelection; 
