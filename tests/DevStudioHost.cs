@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using DevStudio;
 using Xunit;
 
+// the hosts' modal forms are found through Application.OpenForms, which every thread shares: one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NetMultiAddIn.Tests
 {
 	/// <summary>
