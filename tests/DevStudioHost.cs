@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevStudio;
 using Xunit;
 
-// the hosts' modal forms are found through Application.OpenForms, which every thread shares: one test at a time
+// the hosts share one WinForms and Application.OpenForms: their tests must not run at the same time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace NetMultiAddIn.Tests
