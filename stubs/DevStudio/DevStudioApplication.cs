@@ -127,6 +127,12 @@ namespace DevStudio
 
 		public void ExecuteCommand(string szCommandName)
 		{
+			if (szCommandName == "ResourceSymbols")
+			{
+				using (ResourceSymbolsForm frm = new ResourceSymbolsForm(this))
+					frm.ShowDialog();
+				return;
+			}
 			// DevStudio's own commands are only written to the output
 			PrintToOutputWindow(szCommandName);
 		}
