@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using DSSharedObjects;
 using DSTextEditor ;
+using Application = DSSharedObjects.Application;
 using System.Reflection;
 using System.Drawing;
 

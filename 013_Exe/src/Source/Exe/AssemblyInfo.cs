@@ -1,0 +1,3 @@
+using VS6AddIn;
+
+[assembly: VS6AddInPlugIn(typeof(WinDiffer.WinDiffCaller), "WinDiffer")]
