@@ -249,13 +249,13 @@ namespace SnippetManager
 		public static string GetFilename(string Manufacturer, string AppName)
 		{
 			System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(
-				string.Format("{0}\\{1}\\{2}", 
+				System.IO.Path.Combine(
 				Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), 
 				Manufacturer, 
 				AppName));
 			if (!di.Exists)
 				di.Create();
-			return string.Format("{0}\\Snippets.dat", di.FullName);
+			return System.IO.Path.Combine(di.FullName, "Snippets.dat");
 		}
 
 		/// <summary>
