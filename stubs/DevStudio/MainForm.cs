@@ -28,6 +28,7 @@ namespace DevStudio
 		private bool m_bRefreshPending = false;
 		private int m_nCommands = -1;
 		private TextDocument m_Shown = null;
+		private bool m_bDragPending = false;
 		#endregion member variables
 
 		public MainForm(DevStudioApplication app, ArrayList run, bool bExit)
@@ -94,6 +95,13 @@ namespace DevStudio
 			this.tEditor.ScrollBars = System.Windows.Forms.ScrollBars.Both;
 			this.tEditor.WordWrap = false;
 			this.tEditor.TextChanged += new System.EventHandler(this.tEditor_TextChanged);
+			this.tEditor.AllowDrop = true;
+			this.tEditor.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tEditor_MouseDown);
+			this.tEditor.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tEditor_MouseMove);
+			this.tEditor.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tEditor_MouseUp);
+			this.tEditor.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tEditor_KeyUp);
+			this.tEditor.DragEnter += new System.Windows.Forms.DragEventHandler(this.tEditor_DragEnter);
+			this.tEditor.DragDrop += new System.Windows.Forms.DragEventHandler(this.tEditor_DragDrop);
 			// 
 			// splitBottom
 			// 
@@ -233,6 +241,47 @@ namespace DevStudio
 			if (!m_bUpdating && m_Shown != null)
 				m_Shown.SetText(tEditor.Text, false);
 		}
+
+		#region Drag and drop: DevStudio's editor drags its selection out and takes dropped text
+		private void tEditor_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			m_bDragPending = false;
+			SyncSelection();
+		}
+
+		private void tEditor_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			SyncSelection();
+		}
+
+		private void tEditor_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			// Mono's TextBox has dropped its selection already; the document still has it
+			int n = tEditor.GetCharIndexFromPosition(e.Location);
+			m_bDragPending = (m_Shown != null && e.Button == MouseButtons.Left && n >= m_Shown.Sel.Start && n < m_Shown.Sel.End);
+		}
+
+		private void tEditor_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			if (!m_bDragPending)
+				return;
+			m_bDragPending = false;
+			tEditor.Select(m_Shown.Sel.Start, m_Shown.Sel.End - m_Shown.Sel.Start);
+			tEditor.DoDragDrop(m_Shown.Sel.Text, DragDropEffects.Copy);
+		}
+
+		private void tEditor_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			e.Effect = (m_Shown != null && e.Data.GetDataPresent(typeof(string))) ? DragDropEffects.Copy : DragDropEffects.None;
+		}
+
+		private void tEditor_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			tEditor.Select(tEditor.GetCharIndexFromPosition(tEditor.PointToClient(new Point(e.X, e.Y))), 0);
+			tEditor.SelectedText = (string)e.Data.GetData(typeof(string));
+			SyncSelection();
+		}
+		#endregion
 
 		private void lbDocuments_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
