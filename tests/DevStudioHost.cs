@@ -94,15 +94,18 @@ namespace NetMultiAddIn.Tests
 		}
 
 		/// <summary>
-		/// closes a message box, keeping its text
+		/// closes a message box, or answers it with answer, keeping its text
 		/// </summary>
-		public static Action<Form> MessageBox(Action<string> check)
+		public static Action<Form> MessageBox(Action<string> check, DialogResult answer = DialogResult.None)
 		{
 			return delegate (Form frm)
 			{
 				FieldInfo fi = frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				check(fi != null ? (string)fi.GetValue(frm) : frm.Text);
-				frm.Close();
+				if (answer == DialogResult.None)
+					frm.Close();
+				else
+					frm.DialogResult = answer;
 			};
 		}
 

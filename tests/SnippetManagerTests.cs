@@ -49,21 +49,9 @@ namespace NetMultiAddIn.Tests
 			return Application.OpenForms.OfType<SnippetWindow>().SingleOrDefault();
 		}
 
-		/// <summary>
-		/// answers a message box with Yes, keeping its text
-		/// </summary>
-		private static Action<Form> Yes(Action<string> check)
-		{
-			return frm =>
-			{
-				check((string)frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm));
-				frm.DialogResult = DialogResult.Yes;
-			};
-		}
-
 		private static void Raise(Control c, string sOn, EventArgs e)
 		{
-			typeof(Control).GetMethod(sOn, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+			c.GetType().GetMethod(sOn, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
 		}
 
 		private static void Drop(ListView lv, string sText)
@@ -117,7 +105,7 @@ namespace NetMultiAddIn.Tests
 			Assert.Equal(new[] { farm[0].Name, farm[1].Name }, tc.TabPages.Cast<TabPage>().Select(tp => tp.Text));
 			string sAsked = null;
 			tc.SelectedIndex = 1;
-			DevStudioHost.Answer(() => tc.ContextMenu.MenuItems[1].PerformClick(), Yes(s => sAsked = s));	// Delete Store
+			DevStudioHost.Answer(() => tc.ContextMenu.MenuItems[1].PerformClick(), DevStudioHost.MessageBox(s => sAsked = s, DialogResult.Yes));	// Delete Store
 			Assert.Equal("Really delete store 'Store 2' with its snippets?", sAsked);
 			Toggle();
 			Assert.Equal(1, SnippetFarm.Load(COMPANY, PRODUCT).Count);
@@ -141,11 +129,10 @@ namespace NetMultiAddIn.Tests
 				DevStudioHost.Find<TextBox>(frm, "tData").Text = "int a = 0;";
 				DevStudioHost.Click(frm, "btnOK");
 			});
-			typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(lv, new object[] { new LabelEditEventArgs(1, "b") });	// what F2's label edit ends in
+			Raise(lv, "OnAfterLabelEdit", new LabelEditEventArgs(1, "b"));	// what F2's label edit ends in
 			lv.Items[2].Selected = true;
 			string sAsked = null;
-			DevStudioHost.Answer(() => Raise(lv, "OnKeyUp", new KeyEventArgs(Keys.Delete)), Yes(s => sAsked = s));
+			DevStudioHost.Answer(() => Raise(lv, "OnKeyUp", new KeyEventArgs(Keys.Delete)), DevStudioHost.MessageBox(s => sAsked = s, DialogResult.Yes));
 			Assert.Equal("Really delete selected snippet?", sAsked);
 			Assert.Equal(new[] { "a", "int b;..." }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
 			Toggle();
