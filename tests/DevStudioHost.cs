@@ -16,7 +16,7 @@ namespace NetMultiAddIn.Tests
 	/// </summary>
 	public sealed class DevStudioHost
 	{
-		public static readonly string BinDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+		public static readonly string BinDir = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(DevStudioHost).Assembly.Location), "..", "..", "bin"));
 
 		public readonly DevStudioApplication App = new DevStudioApplication();
 
