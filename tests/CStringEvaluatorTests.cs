@@ -1,5 +1,6 @@
 using System;
 using System.Data.Odbc;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using CStringEvaluator;
@@ -38,12 +39,14 @@ namespace NetMultiAddIn.Tests
 		}
 
 		/// <summary>
-		/// clicks View Data once the answer has returned, then closes ShowInfo
+		/// clicks View Data once the answer has returned, then closes ShowInfo;
+		/// ShowInfo has the X input focus, as a window manager gives it
 		/// </summary>
 		private static Action<Form> ViewData(int nClicks)
 		{
 			return frm => frm.BeginInvoke((MethodInvoker)delegate
 			{
+				Process.Start("xdotool", "windowfocus --sync " + frm.Handle).WaitForExit();
 				for (int i = 0; i < nClicks; i++)
 					DevStudioHost.Click(frm, "btnData");
 				frm.Close();

@@ -42,7 +42,7 @@ namespace NetMultiAddIn.Tests
 		}
 
 		/// <summary>
-		/// runs the command; each modal form it opens is handed to the next answer, in order
+		/// runs the command; each modal form it opens is handed to the next answer, in order, one more fails
 		/// </summary>
 		public void Run(string sCommand, params Action<Form>[] answers)
 		{
@@ -63,20 +63,22 @@ namespace NetMultiAddIn.Tests
 				Form frm = null;
 				foreach (Form f in System.Windows.Forms.Application.OpenForms)
 				{
-					if (f.Visible && f.Tag as string != "answered")
+					if (f.Visible && f.Modal && f.Tag as string != "answered")
 						frm = f;
 				}
-				if (frm == null || nAnswer >= answers.Length)
+				if (frm == null)
 					return;
 				frm.Tag = "answered";
 				try
 				{
+					if (nAnswer >= answers.Length)
+						throw new InvalidOperationException("'" + frm.Text + "' stays open unanswered");
 					answers[nAnswer++](frm);
 				}
 				catch (Exception ex)
 				{
 					exAnswer = ex;
-					frm.Close();
+					frm.DialogResult = DialogResult.Cancel;
 				}
 			};
 			timer.Start();
@@ -94,18 +96,15 @@ namespace NetMultiAddIn.Tests
 		}
 
 		/// <summary>
-		/// closes a message box, or answers it with answer, keeping its text
+		/// answers a message box with answer (Cancel closes it), keeping its text
 		/// </summary>
-		public static Action<Form> MessageBox(Action<string> check, DialogResult answer = DialogResult.None)
+		public static Action<Form> MessageBox(Action<string> check, DialogResult answer = DialogResult.Cancel)
 		{
 			return delegate (Form frm)
 			{
 				FieldInfo fi = frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				check(fi != null ? (string)fi.GetValue(frm) : frm.Text);
-				if (answer == DialogResult.None)
-					frm.Close();
-				else
-					frm.DialogResult = answer;
+				frm.DialogResult = answer;
 			};
 		}
 

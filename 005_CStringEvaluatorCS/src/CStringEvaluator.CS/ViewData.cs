@@ -113,7 +113,7 @@ namespace CStringEvaluator
 			catch(System.Exception ex)
 			{
 				MessageBox.Show(ex.Message, this.Text);
-				this.Close();
+				this.DialogResult = DialogResult.Cancel;
 			}
 		}
 	}
