@@ -90,6 +90,17 @@ namespace NetMultiAddIn.Tests
 		}
 
 		[Fact]
+		public void AllOpenDocumentsAreSearchedButNotTheNewOutputDocument()
+		{
+			var h = m_Host.Open("main.h", "void* Alloc(int n);\n");
+			var cpp = m_Host.Open("main.cpp", "#include \"main.h\"\nvoid* Alloc(int n)\n{\n\treturn new char[n]; // Alloc\n}\n");
+			m_Host.Run("RegexSearch", Find("Alloc", "All open documents", bNewDoc: true, bCase: true));
+
+			Assert.Equal("Searching for »Alloc« in OpenDocuments...\n" + h.FullName + "(1):Alloc\n" + cpp.FullName + "(2):Alloc\n" + cpp.FullName + "(4):Alloc\n3 Matches found.\n",
+				m_Host.App.DocumentList.List[2].Text);
+		}
+
+		[Fact]
 		public void MatchCaseAndMultilineOptionsReachTheExpression()
 		{
 			var doc = m_Host.Open("rx.txt", "Abc\nabc\nabcd\n");

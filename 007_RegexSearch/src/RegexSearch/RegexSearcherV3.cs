@@ -34,6 +34,7 @@ namespace RegexSearcher
 		private SearchDelegate m_sd = null;
 		private IAsyncResult m_ar = null;
 		private object m_pActiveDoc = null;	// the current document, taken before a new one becomes active
+		private int m_nOpenDocs = int.MaxValue;	// the documents open before a new one is added
 		#endregion
 		#region Internal Data Members
 		internal SearchLocations	m_SearchLocation; 
@@ -151,6 +152,7 @@ namespace RegexSearcher
 					pDocs = m_pApp.Documents as DSSharedObjects.IDocuments;
 					if(pDocs != null)
 					{
+						 m_nOpenDocs = pDocs.Count;
 						 pTextDoc = pDocs.Add("text", null) as DSTextEditor.ITextDocument;
 	                    if (pTextDoc != null) 
 	                    { 
@@ -225,7 +227,7 @@ namespace RegexSearcher
                     try 
                     { 
 	                    pDocs = m_pApp.Documents as DSSharedObjects.IDocuments; 
-	                    for (int i = 1; i <= pDocs.Count && !CancelHit; i++) 
+	                    for (int i = 1; i <= pDocs.Count && i <= m_nOpenDocs && !CancelHit; i++) 
 	                    { 
 		                    pDoc = pDocs.Item(i) as DSTextEditor.ITextDocument; 
 		                    if (pDoc != null) 
