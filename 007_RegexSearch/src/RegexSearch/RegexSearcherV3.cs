@@ -430,7 +430,7 @@ namespace RegexSearcher
 		{
 			try 
 			{
-				FindForm ff = new FindForm(); 
+				using (FindForm ff = new FindForm()) 
 				if (ff.ShowDialog() == DialogResult.OK) 
 				{
 					ProgressForm pf = new ProgressForm(); 
@@ -443,7 +443,8 @@ namespace RegexSearcher
 					pf.m_bRecurse = ff.RecurseSubFolder; 
 					pf.m_Extensions = ff.Extensions; 
 					pf.m_bUseNewDoc = ff.UseNewDocument; 
-					return pf.ShowDialog() != DialogResult.Cancel;  
+					using (pf) 
+						return pf.ShowDialog() != DialogResult.Cancel;  
 				} 
 				return false; 
 			}  

@@ -762,6 +762,7 @@ namespace RegexSearcher
 			ExpArchiveForm	dlg = new ExpArchiveForm();
 			dlg.expArchive1 = dsArchive;
 			dlg.ShowDialog(this);
+			dlg.Dispose();
 			m_bArchiveModified = true;
 
 			// vorhandene Menüeinträge löschen
