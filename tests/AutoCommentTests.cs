@@ -28,6 +28,10 @@ namespace NetMultiAddIn.Tests
 			Assert.Equal("//\t\tint a = 1;\n//\t\tg(a);\n", doc.Text.Substring(doc.Sel.Start, doc.Sel.End - doc.Sel.Start));
 			m_Host.Run("AutoComment");
 			Assert.Equal(CODE, doc.Text);
+
+			doc = m_Host.Open("ac.cpp", "//\tint a = 1;\n\tg(a);\n", 1, 2);	// only the first line commented
+			m_Host.Run("AutoComment");
+			Assert.Equal("int a = 1;\n\tg(a);\n", doc.Text);
 		}
 
 		[Fact]

@@ -38,11 +38,11 @@ namespace NetMultiAddIn.Tests
 		[Fact]
 		public void GetIDArrayWritesTheControlIdsIntoANewDocumentAndWantsResourceH()
 		{
-			m_Host.Open("resource.h", HEADER);
+			m_Host.Open("resource.h", HEADER).Text = HEADER + "#define IDC_LIST 1007\n";	// not saved yet
 			m_Host.Run("GetIDArray");
 			Assert.Equal("Text1", m_Host.App.DocumentList.Active.Name);
 			Assert.Equal("// Resource-IDs of the dialog controls and their names\nstatic const struct { UINT nID; LPCTSTR lpszName; } s_IDArray[] =\n{\n"
-				+ "\t{ IDC_NAME, _T(\"IDC_NAME\") },\t// 1005\n\t{ IDC_EDIT, _T(\"IDC_EDIT\") },\t// 1002\n\t{ 0, NULL }\n};\n", m_Host.App.DocumentList.Active.Text);
+				+ "\t{ IDC_NAME, _T(\"IDC_NAME\") },\t// 1005\n\t{ IDC_EDIT, _T(\"IDC_EDIT\") },\t// 1002\n\t{ IDC_LIST, _T(\"IDC_LIST\") },\t// 1007\n\t{ 0, NULL }\n};\n", m_Host.App.DocumentList.Active.Text);
 
 			m_Host.Open("ids.cpp", HEADER);
 			string sMessage = null;
@@ -55,9 +55,10 @@ namespace NetMultiAddIn.Tests
 		public void SortResourceIDsRenumbersByPrefixAroundTheFixedIds()
 		{
 			var doc = m_Host.Open("resource.h", HEADER);
+			doc.Text = HEADER + "#define IDC_LIST 1007\n";	// not saved yet
 			m_Host.Run("SortResourceIDs");
-			Assert.Equal(Sorted(D("ID_FILE_NEW2", 32771) + "\n" + D("IDC_EDIT", 1000) + D("IDC_NAME", 1001) + "\n" + D("IDD_MAIN", 101) + "\n"
-				+ D("IDR_DOC", 129) + D("IDR_MAINFRAME", 128) + "\n", 131, 32772, 1002), doc.Text);
+			Assert.Equal(Sorted(D("ID_FILE_NEW2", 32771) + "\n" + D("IDC_EDIT", 1000) + D("IDC_LIST", 1001) + D("IDC_NAME", 1002) + "\n" + D("IDD_MAIN", 101) + "\n"
+				+ D("IDR_DOC", 129) + D("IDR_MAINFRAME", 128) + "\n", 131, 32772, 1003), doc.Text);
 		}
 
 		[Fact]
@@ -97,17 +98,19 @@ namespace NetMultiAddIn.Tests
 		}
 
 		[Fact]
-		public void MakeListSkipsANumberOfAFixedIdAndIdsWithoutUnderscoreHaveNoPrefix()
+		public void MakeListSkipsTheFixedNumbersAndDefinesWithoutStartNumberKeepTheirValues()
 		{
 			string sFile = Path.Combine(Path.GetTempPath(), "nmai-tests", "rh-rules.h");
 			Directory.CreateDirectory(Path.GetDirectoryName(sFile));
-			File.WriteAllText(sFile, "#define IDC_A 7\n#define IDC_B 8\n#define IDC_FIX 3\n#define IDOK2 9\n");
+			File.WriteAllText(sFile, "#define IDC_A 7\n#define IDC_B 8\n#define IDC_FIX 3\n#define IDC_FIX2 4\n#define IDOK2 9\n#define IDP_FAILED 104\n");
 			RHParser rh = new RHParser();
 			rh.AddFixed("IDC_FIX", 1001);
+			rh.AddFixed("IDC_FIX2", 1002);
 			Assert.True(rh.ParseIt(sFile));
 			string s = rh.GetOutput(false);
-			Assert.Contains(D("IDC_A", 1000) + D("IDC_B", 1002) + D("IDC_FIX", 1001), s);
-			Assert.DoesNotContain("IDOK2", s);
+			Assert.Contains(D("IDC_A", 1000) + D("IDC_B", 1003) + D("IDC_FIX", 1001) + D("IDC_FIX2", 1002), s);
+			Assert.Contains(D("IDOK2", 9), s);
+			Assert.Contains(D("IDP_FAILED", 104), s);
 		}
 	}
 }

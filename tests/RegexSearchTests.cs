@@ -158,6 +158,32 @@ namespace NetMultiAddIn.Tests
 		}
 
 		[Fact]
+		public void AFailedSearchIsReported()
+		{
+			string sDir = Path.Combine(Path.GetTempPath(), "nmai-tests", "rx-missing");
+			string sMessage = null;
+			m_Host.Run("RegexSearch", Find("TODO", FOLDER, "*.cpp", sDir), DevStudioHost.MessageBox(s => sMessage = s));
+			Assert.Contains("rx-missing", sMessage);
+		}
+
+		[Fact]
+		public void CancelAnsweredYesAfterTheSearchEndedKeepsItsResult()
+		{
+			m_Host.Open("rx-long.txt", string.Concat(Enumerable.Repeat("a\n", 1000)));
+			Form pf = null;
+			IAsyncResult click = null;
+			m_Host.Run("RegexSearch", Find("a", CURRENT, bNewDoc: true), frm => click = (pf = frm).BeginInvoke((MethodInvoker)(() => DevStudioHost.Click(frm, "bCancel"))),
+				DevStudioHost.MessageBox(s =>
+				{
+					for (IAsyncResult ar; (ar = Field<IAsyncResult>(pf, "m_ar")) != null && !ar.IsCompleted; )
+						System.Threading.Thread.Sleep(10);
+					System.Threading.Thread.Sleep(300);	// and its callback has run
+				}, DialogResult.Yes));
+			pf.EndInvoke(click);	// the click's exception
+			Assert.EndsWith(":a\n1000 Matches found.\n", m_Host.App.DocumentList.List[1].Text);
+		}
+
+		[Fact]
 		public void InvalidExpressionIsReportedAndNothingSearched()
 		{
 			string sExpected = null;

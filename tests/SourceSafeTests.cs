@@ -38,12 +38,14 @@ namespace NetMultiAddIn.Tests
 				app.ProjectList.Add(new BuildProject(sProject));
 			bool bResult = false;
 			string sShown = null;
-			Action call = () => bResult = VSSHelper.AddFiles2SourceControl(new string[] { sFile }, (DSSharedObjects.Application)ComWrapper.Wrap(app));
+			DSSharedObjects.Application appCom = (DSSharedObjects.Application)ComWrapper.Wrap(app);
+			Action call = () => bResult = VSSHelper.AddFiles2SourceControl(new string[] { sFile }, appCom);
 			if (sMessage == null)
 				DevStudioHost.Answer(call);
 			else
 				DevStudioHost.Answer(call, DevStudioHost.MessageBox(s => sShown = s));
 			Assert.Equal(sMessage, sShown);
+			Assert.NotNull(appCom.Documents);	// still the caller's
 			return bResult;
 		}
 
@@ -55,7 +57,8 @@ namespace NetMultiAddIn.Tests
 			Assert.Equal("// Calc", File.ReadAllText(Path.Combine(m_sDir, "db", "Calc", "Calc.cpp")));
 
 			string sStore = Project("Store", "# Microsoft Developer Studio Project File\r\n",
-				"SCC = This file is used by Microsoft Visual SourceSafe.\r\nSCC_Aux_Path = \"" + Path.Combine(m_sDir, "db") + "\"\r\nSCC_Project_Name = \"$/Store\", IWAAAAAA\r\nSCC_Local_Path = \".\"\r\n");
+				"SCC = This file is used by Microsoft Visual SourceSafe.\r\n\r\n[Other.dsp]\r\nSCC_Aux_Path = \"/other\"\r\nSCC_Project_Name = \"$/Other\", CAAAAAAA\r\n\r\n"
+				+ "[Store.dsp]\r\nSCC_Aux_Path = \"" + Path.Combine(m_sDir, "db") + "\"\r\nSCC_Project_Name = \"$/Store\", IWAAAAAA\r\nSCC_Local_Path = \".\"\r\n");
 			Environment.SetEnvironmentVariable("SSDIR", null);
 			Assert.True(Add(sStore, Path.ChangeExtension(sStore, ".cpp")));
 			Assert.Equal("// Store", File.ReadAllText(Path.Combine(m_sDir, "db", "Store", "Store.cpp")));

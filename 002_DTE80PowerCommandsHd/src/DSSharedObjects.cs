@@ -146,6 +146,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -187,6 +188,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -228,6 +230,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -269,6 +272,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -310,6 +314,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -351,6 +356,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -392,6 +398,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -433,6 +440,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -474,6 +482,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -515,6 +524,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -556,6 +566,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -597,6 +608,7 @@ namespace DSSharedObjects {
       {
          Monitor.Enter(this);
          try {
+            if (m_aEventSinkHelpers == null) return;
             int count = m_aEventSinkHelpers.Count;
             for (int index = 0; index < count; ++index) {
                IDispApplicationEvents_SinkHelper oSink = (IDispApplicationEvents_SinkHelper)m_aEventSinkHelpers[index];

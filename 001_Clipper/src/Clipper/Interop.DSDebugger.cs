@@ -235,6 +235,7 @@ namespace DSDebugger {
             }
             remove {
                 lock (this) {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IDispDebuggerEvents_SinkHelper eventSinkHelper = (IDispDebuggerEvents_SinkHelper)m_aEventSinkHelpers[index];
@@ -300,6 +301,7 @@ namespace DSDebugger {
             }
             remove {
                 lock (this) {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IDebuggerEvents_SinkHelper eventSinkHelper = (IDebuggerEvents_SinkHelper)m_aEventSinkHelpers[index];

@@ -45,8 +45,9 @@ namespace CStringEvaluator
 			objDlg.m_sValue = objDlg.txtInfo.Text = sValue;
 			objDlg.lblSubTitle.Text		= sSubTitle;
 			objDlg.Text					= sTitle;
-			objDlg.btnData.Enabled		= Regex.Match(sValue, "^\\s*(SELECT|EXEC|EXECUTE)\\s*", RegexOptions.Singleline).Success;
+			objDlg.btnData.Enabled		= Regex.Match(sValue, "^\\s*(SELECT|EXEC|EXECUTE)\\s*", RegexOptions.IgnoreCase|RegexOptions.Singleline).Success;
 			objDlg.ShowDialog();
+			objDlg.Dispose();
 		}
 
 		/// <summary>
@@ -230,6 +231,7 @@ namespace CStringEvaluator
 				RegistryUtils.WriteProfileString(REG_ROOT, REG_CONNECTION, sConn);
 				ViewData	objViewData = new ViewData(sConn, this.txtInfo.Text);
 				objViewData.ShowDialog(this);
+				objViewData.Dispose();
 			}
 		}
 

@@ -130,7 +130,8 @@ namespace RegexSearcher
 		#endregion
 		private void bCancel_Click(object sender, System.EventArgs e)
 		{
-			if (MessageBox.Show("Cancel searching?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (MessageBox.Show("Cancel searching?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
+				&& m_ar != null)	// not ended while asking
 			{
 				lock(this)
 					m_bCancel = true;
@@ -179,9 +180,23 @@ namespace RegexSearcher
         }  
         private void EndOfSearch(IAsyncResult res) 
         { 
-            m_ar = null; 
-            DialogResult = DialogResult.OK; 
-            Close(); 
+            BeginInvoke((MethodInvoker)delegate	// called on the search's thread: end it on the form's thread
+            {
+                if (m_ar == null)	// ended by bCancel_Click
+                    return;
+                m_ar = null; 
+                try
+                {
+                    m_sd.EndInvoke(res);
+                    DialogResult = DialogResult.OK; 
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DialogResult = DialogResult.Abort;
+                }
+                Close(); 
+            });
         }  
         private void SearchThread(SearchLocations loc) 
         { 

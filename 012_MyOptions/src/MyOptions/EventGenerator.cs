@@ -22,25 +22,39 @@ namespace VS6AddInUtils
 		#endregion
 		#region Statics
 		private const byte VK_SHIFT = 0x10;
+		private const byte VK_CONTROL = 0x11;
 		private const byte VK_MENU = 0x12;
 		private const int KEYEVENTF_KEYUP = 0x0002;
 		#endregion
 		#region Public Methods
 		/// <summary>
-		/// types the text, pressing Shift where a character needs it
+		/// types the text, pressing Shift, Ctrl and Alt (AltGr) where a character needs them;
+		/// a character without a key on the keyboard layout is left out
 		/// </summary>
 		public static void SendText(string sText)
 		{
 			foreach (char c in sText)
 			{
 				short nScan = VkKeyScan(c);
+				if (nScan == -1)
+					continue;
 				byte bVk = (byte)(nScan & 0xff);
 				bool bShift = (nScan & 0x100) != 0;
+				bool bCtrl = (nScan & 0x200) != 0;
+				bool bAlt = (nScan & 0x400) != 0;
 
 				if (bShift)
 					keybd_event(VK_SHIFT, 0, 0, IntPtr.Zero);
+				if (bCtrl)
+					keybd_event(VK_CONTROL, 0, 0, IntPtr.Zero);
+				if (bAlt)
+					keybd_event(VK_MENU, 0, 0, IntPtr.Zero);
 				keybd_event(bVk, 0, 0, IntPtr.Zero);
 				keybd_event(bVk, 0, KEYEVENTF_KEYUP, IntPtr.Zero);
+				if (bAlt)
+					keybd_event(VK_MENU, 0, KEYEVENTF_KEYUP, IntPtr.Zero);
+				if (bCtrl)
+					keybd_event(VK_CONTROL, 0, KEYEVENTF_KEYUP, IntPtr.Zero);
 				if (bShift)
 					keybd_event(VK_SHIFT, 0, KEYEVENTF_KEYUP, IntPtr.Zero);
 			}

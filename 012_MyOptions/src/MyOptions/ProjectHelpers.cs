@@ -222,10 +222,6 @@ namespace VS6AddInUtils
                 {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(vssProject);
                 }
-                if (null != App)
-                {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(App);
-                }
             }
         }
 
@@ -258,7 +254,9 @@ namespace VS6AddInUtils
                     sData1 = sr.ReadToEnd();
                 }
 
-                Match mat = Regex.Match(sData1, @"^\s*SCC_Aux_Path\s*=\s*""(?'Path'.*)"".*^\s*SCC_Project_Name\s*=\s*""(?'Project'.*)""\s*,\s*(?'Data'.*)\r\n"
+                // the section of this project, where the file has one for each project ("[Calc.dsp]")
+                int nSection = sData1.IndexOf("[" + fi.Name + "]", StringComparison.OrdinalIgnoreCase);
+                Match mat = Regex.Match(sData1.Substring(Math.Max(nSection, 0)), @"^\s*SCC_Aux_Path\s*=\s*""(?'Path'[^""\r\n]*)"".*?^\s*SCC_Project_Name\s*=\s*""(?'Project'[^""\r\n]*)""\s*,\s*(?'Data'[^\r\n]*)\r\n"
                                                     , RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
                 if (mat.Success)

@@ -57,9 +57,9 @@ namespace IDManager
 		}
 		#endregion
 		#region ParseIt
-		public bool ParseIt ( string sFile )
+		public bool ParseIt ( string sFile, string sText = null )
 		{
-			m_sData = ReadFile ( sFile ) ;
+			m_sData = ( sText != null ) ? sText : ReadFile ( sFile ) ;
 			if ( m_sData == "" ) return false ;
 			Regex rx = new Regex ( @"^\s*#define\s+(?'ID'[_A-Za-z]\w*)\s+(?'Val'\d+)"
 				, RegexOptions.Multiline ) ;
@@ -110,6 +110,22 @@ namespace IDManager
 			}
 			finally {
 				if ( sr != null ) sr.Close () ;
+			}
+		}
+		#endregion
+		#region ReadDocument
+		private static string ReadDocument ( IGenericDocument doc )
+		{
+			ITextSelection text = null ;
+			try {
+				text = ((ITextDocument) doc).Selection as ITextSelection ;
+				text.SelectAll () ;
+				string s = text.Text ;
+				text.StartOfDocument ( DsMovementOptions.dsMove ) ;
+				return s ;
+			}
+			finally {
+				if ( text!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( text ) ;
 			}
 		}
 		#endregion
@@ -226,6 +242,15 @@ namespace IDManager
 									break ;
 							}
 						}
+						else {
+							// not renumbered: the defines keep their values (the _APS_ values follow below)
+							System.Collections.ArrayList al = (System.Collections.ArrayList) m_htPrefix[aPrefix[j]] ;
+							for ( int k=0 ; k<al.Count ; k++ ) {
+								if ( ! ((string) al[k]).StartsWith ( "_APS_" ) ) {
+									sw.WriteLine ( sFmt, (string) al[k], (int) m_htIDVal[al[k]] ) ;
+								}
+							}
+						}
 					}
 				}
 				else if ( aStr[i].IndexOf ( READONLY ) >= 0 ) {
@@ -269,10 +294,14 @@ namespace IDManager
 					sw.WriteLine ( sFmt, (string) al[i], (int) m_htFixed[al[i]] ) ;
 				}
 				else {
-					foreach ( System.Collections.DictionaryEntry ent in m_htFixed ) {
-						if ( (int) ent.Value == (nStart+nOff) ) {
-							nOff ++ ;
-							break ;
+					for ( bool boHit = true ; boHit ; ) {
+						boHit = false ;
+						foreach ( System.Collections.DictionaryEntry ent in m_htFixed ) {
+							if ( (int) ent.Value == (nStart+nOff) ) {
+								nOff ++ ;
+								boHit = true ;
+								break ;
+							}
 						}
 					}
 					sw.WriteLine ( sFmt, (string) al[i], nStart + nOff ) ;
@@ -306,7 +335,7 @@ namespace IDManager
 				if (doc != null && doc.Name.ToLower() == "resource.h")
 				{
 					RHParser rh = new RHParser () ;
-					if ( rh.ParseIt ( doc.FullName ) ) {
+					if ( rh.ParseIt ( doc.FullName, ReadDocument ( doc ) ) ) {
 						docs = app.Documents as DSSharedObjects.IDocuments ;
 						if ( docs != null ) {
 							txt = docs.Add ( "Text", System.Reflection.Missing.Value ) as ITextDocument ;
@@ -335,7 +364,6 @@ namespace IDManager
 				if ( docs!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( docs ) ;
 				if ( txt!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( txt ) ;
 				if ( text!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( text ) ;
-				if ( app!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( app ) ;
 			}
 		}
 
@@ -351,7 +379,7 @@ namespace IDManager
 				if (doc != null && doc.Name.ToLower() == "resource.h")
 				{
 					RHParser rh = new RHParser () ;
-					if ( rh.ParseIt ( doc.FullName ) ) {
+					if ( rh.ParseIt ( doc.FullName, ReadDocument ( doc ) ) ) {
 						txt = doc as ITextDocument ;
 						if ( txt != null ) {
 							text = txt.Selection as ITextSelection;
@@ -377,7 +405,6 @@ namespace IDManager
 				}
 				if ( txt!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( txt ) ;
 				if ( text!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( text ) ;
-				if ( app!=null ) System.Runtime.InteropServices.Marshal.ReleaseComObject ( app ) ;
 			}
 		}
 

@@ -61,7 +61,7 @@ namespace GetFont {
                         txtSelection = textDoc.Selection as ITextSelection;
                         if (txtSelection != null) {
                             // We have text doc and a selection, Show/Use WinForms Dialog
-                            FontDialog fontDlg = new FontDialog();
+                            using (FontDialog fontDlg = new FontDialog())
                             if (fontDlg.ShowDialog() == DialogResult.OK) {
                                 StringBuilder builder = new StringBuilder();
                                 Win32Api.LOGFONT lf;

@@ -565,6 +565,7 @@ namespace RegexSearcher
 			Stream	strmCMData = Assembly.GetAssembly(typeof(RegexSearch)).
 				GetManifestResourceStream("RegexSearcher.Resources.regexcmds.xml");
 			dsData.ReadXml(strmCMData);
+			strmCMData.Close();
 			BuildMenu();
 
 			// Ausdrucksarchiv holen und Menu erzeugen
@@ -574,8 +575,9 @@ namespace RegexSearcher
 			}
 			else
 			{
-				dsArchive.ReadXml(Assembly.GetAssembly(typeof(RegexSearch)).
-					GetManifestResourceStream("RegexSearcher.Resources.exparchive.xml"));
+				using (Stream strmArchive = Assembly.GetAssembly(typeof(RegexSearch)).
+					GetManifestResourceStream("RegexSearcher.Resources.exparchive.xml"))
+					dsArchive.ReadXml(strmArchive);
 				m_bArchiveModified = true;
 			}
 			BuildArchiveMenu();

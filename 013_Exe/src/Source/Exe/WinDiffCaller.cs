@@ -65,8 +65,8 @@ namespace WinDiffer
 								VS6AddInUtils.RegistryUtils.WriteProfileString(REG_ROOT, REG_FILE1,"");
 								VS6AddInUtils.RegistryUtils.WriteProfileString(REG_ROOT, REG_FILE2,"");
                                 
-								Process.Start(sFileWinDiff, String.Format("\"{0}\" \"{1}\"" , sFile1, sFileName));
-								return(true);
+								using (Process.Start(sFileWinDiff, String.Format("\"{0}\" \"{1}\"" , sFile1, sFileName)))
+									return(true);
 							}
 						}
 						catch(Exception e)

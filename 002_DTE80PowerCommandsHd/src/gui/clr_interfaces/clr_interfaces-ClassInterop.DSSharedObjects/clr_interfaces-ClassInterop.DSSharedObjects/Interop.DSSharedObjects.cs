@@ -30,6 +30,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -69,6 +70,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -108,6 +110,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -147,6 +150,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -186,6 +190,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -225,6 +230,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -264,6 +270,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -303,6 +310,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -342,6 +350,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -381,6 +390,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -420,6 +430,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -459,6 +470,7 @@ namespace DSSharedObjects {
             remove {
                 System.Threading.Monitor.Enter(this);
                 try {
+                    if (m_aEventSinkHelpers == null) return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int index = 0; index < count; index++) {
                         IApplicationEvents_SinkHelper helper = (IApplicationEvents_SinkHelper) m_aEventSinkHelpers[index];

@@ -137,6 +137,11 @@ namespace AutoComment
 							{
 								for (int iLine = iTop; iLine <= iBot; iLine++)
 								{
+									// only the lines that start with the comment
+									ps.GoToLine(iLine, DsMovementOptions.dsMove);
+									ps.LineDown(DsMovementOptions.dsExtend, 1);
+									if (!ps.Text.StartsWith(sLineCom, StringComparison.Ordinal))
+										continue;
 									ps.GoToLine(iLine, DsMovementOptions.dsMove);
 									ps.Delete(sLineCom.Length);
 								}
