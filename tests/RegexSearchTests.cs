@@ -169,7 +169,7 @@ namespace NetMultiAddIn.Tests
 		[Fact]
 		public void CancelAnsweredYesAfterTheSearchEndedKeepsItsResult()
 		{
-			m_Host.Open("rx-long.txt", string.Concat(Enumerable.Repeat("a\n", 1000)));
+			m_Host.Open("rx-long.txt", string.Concat(Enumerable.Repeat("a\n", 2000)));
 			Form pf = null;
 			IAsyncResult click = null;
 			m_Host.Run("RegexSearch", Find("a", CURRENT, bNewDoc: true), frm => click = (pf = frm).BeginInvoke((MethodInvoker)(() => DevStudioHost.Click(frm, "bCancel"))),
@@ -180,7 +180,7 @@ namespace NetMultiAddIn.Tests
 					System.Threading.Thread.Sleep(300);	// and its callback has run
 				}, DialogResult.Yes));
 			pf.EndInvoke(click);	// the click's exception
-			Assert.EndsWith(":a\n1000 Matches found.\n", m_Host.App.DocumentList.List[1].Text);
+			Assert.EndsWith(":a\n2000 Matches found.\n", m_Host.App.DocumentList.List[1].Text);
 		}
 
 		[Fact]
