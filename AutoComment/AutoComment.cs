@@ -47,7 +47,7 @@ namespace AutoComment
 		{
 			get
 			{
-				return 1;
+				return (int)DsButtonType.dsGlyph;
 			}
 		}
 

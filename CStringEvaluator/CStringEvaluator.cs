@@ -31,7 +31,7 @@ namespace CStringEvaluator
 		{
 			get
 			{
-				return 1;
+				return (int)DsButtonType.dsGlyph;
 			}
 		}
 

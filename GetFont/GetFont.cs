@@ -22,7 +22,7 @@ namespace GetFont {
 
         public int ButtonType {
             get {
-                return 1;
+                return (int)DsButtonType.dsGlyph;
             }
         }
 

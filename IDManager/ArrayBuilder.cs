@@ -34,7 +34,7 @@ namespace IDManager
 			/// </summary>
 			get
 			{  
-				return 1;
+				return (int)DsButtonType.dsGlyph;
 			}
 		}
 

@@ -50,7 +50,7 @@ namespace SimpleTools
         {
             get
             {
-                return 1;
+                return (int)DsButtonType.dsGlyph;
             }
         }
 

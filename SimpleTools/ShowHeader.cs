@@ -49,7 +49,7 @@ namespace SimpleTools
         {
             get
             {
-                return 1;
+                return (int)DsButtonType.dsGlyph;
             }
         }
 

@@ -32,7 +32,7 @@ namespace SnippetManager
 		{
 			get
 			{
-				return 1;
+				return (int)DsButtonType.dsGlyph;
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace TCHandler
 		{
 			get 
 			{
-				return (int)VS6SoftkeyButtonType.Auto_selection;
+				return (int)DsButtonType.dsGlyph;
 			}
 		}
 

@@ -92,10 +92,4 @@ namespace VS6AddIn
 		void ShutDown(bool bLastTime);
 	
 	}
-
-	// button types of the plug-ins' toolbar buttons (DevStudio's DsButtonType)
-	public enum VS6SoftkeyButtonType
-	{
-		Auto_selection = 1
-	}
 }

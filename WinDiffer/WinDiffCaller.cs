@@ -26,7 +26,7 @@ namespace WinDiffer
 		private const string MSG_TITLE = "WinDiffer";
 
 		#region "public Properties"
-		public int ButtonType { get { return (int) Button_Type.BGT_MENU; }}
+		public int ButtonType { get { return (int) DsButtonType.dsText; }}
 		public int ButtonNr { get { return 30; } }
 		public string CommandName { get { return "WinDiffer"; } }
 		public string CommandDefs { get { return "WinDiffer\nWindiffer\nCall WinDiff do compare two selections.\nWindiff Caller"; } }

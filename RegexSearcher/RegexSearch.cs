@@ -430,13 +430,13 @@ namespace RegexSearcher
 	
 	public class RegexSearch : IVS6AddInPlugIn 
 	{
-		#region IVS6SampleAddIn Members 
+		#region IVS6AddInPlugIn Members 
 		public Control[] GetConfigObjects() 
 		{ 
 		    return null; 
 		} 
 
-		public int		ButtonType	{get{return 1;}} 
+		public int		ButtonType	{get{return (int)DsButtonType.dsGlyph;}} 
 		public int		ButtonNr	{get{return 32;}} 
 		public string	CommandName	{get{return "RegexSearch";}} 
 		public string	CommandDefs	{get{return "RegexSearch\nRegularexpression Search\nSearches through files using regular expressions.\nRegularexpression Search";}} 
