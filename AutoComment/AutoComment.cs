@@ -31,8 +31,7 @@ namespace AutoComment
 
 		public Control[] GetConfigObjects()
 		{
-			Control[] controls = new Control[] { new AutoCommenterOptions() };
-			return controls;
+			return new Control[] { new AutoCommenterOptions() };
 		}
 
 		public int ButtonNr
@@ -90,94 +89,94 @@ namespace AutoComment
 
 		public bool InvokeCommand(DSSharedObjects.Application App)
 		{
-			ITextDocument ps2 = null;
-			ITextSelection ps = null;
+			ITextDocument doc = null;
+			ITextSelection docSel = null;
 			try
 			{
-				ps2 = ((DSSharedObjects.IApplication) App).ActiveDocument as ITextDocument;
-				if (ps2 != null)
+				doc = App.ActiveDocument as ITextDocument;
+				if (doc != null)
 				{
-					ps = ps2.Selection as ITextSelection;
-					if ((ps == null) || (ps.Text == ""))
+					docSel = doc.Selection as ITextSelection;
+					if ((docSel == null) || (docSel.Text == ""))
 					{
-						MessageBox.Show("Not text selected!", "AutoCommenter");
+						MessageBox.Show("Not text selected!", MSG_TITLE);
 					}
 					else
 					{
-						string sLineCom = RegistryUtils.GetProfileString("AutoCommenter", "LineComment", "//\\t").Replace(@"\t", "\t").Replace(@"\n", Environment.NewLine);
-						string sStartCom = RegistryUtils.GetProfileString("AutoCommenter", "StartComment", "/*\\n").Replace(@"\t", "\t").Replace(@"\n", Environment.NewLine);
-						string sEndCom = RegistryUtils.GetProfileString("AutoCommenter", "EndComment", "*/\\n").Replace(@"\t", "\t").Replace(@"\n", Environment.NewLine);
-						bool boBlock = RegistryUtils.GetProfileInt("AutoCommenter", "BlockComment", 0) == 1;
-						int iBot = ps.BottomLine;
-						int iTop = ps.TopLine;
+						string sLineCom = RegistryUtils.GetProfileString(REG_ROOT, REG_LINECOMMENT, "//\\t").Replace(@"\t", "\t").Replace(@"\n", Environment.NewLine);
+						string sStartCom = RegistryUtils.GetProfileString(REG_ROOT, REG_STARTCOMMENT, "/*\\n").Replace(@"\t", "\t").Replace(@"\n", Environment.NewLine);
+						string sEndCom = RegistryUtils.GetProfileString(REG_ROOT, REG_ENDCOMMENT, "*/\\n").Replace(@"\t", "\t").Replace(@"\n", Environment.NewLine);
+						bool boBlock = RegistryUtils.GetProfileInt(REG_ROOT, REG_USEBLOCKCOMMENT, 0) == 1;
+						int iBot = docSel.BottomLine;
+						int iTop = docSel.TopLine;
 						if (boBlock)
 						{
-							if (ps.Text.StartsWith(sStartCom, StringComparison.Ordinal))
+							if (docSel.Text.StartsWith(sStartCom, StringComparison.Ordinal))
 							{
-								ps.GoToLine(iBot, DsMovementOptions.dsMove);
-								ps.Delete(sEndCom.Length - GetNewLineCount(sEndCom));
-								ps.GoToLine(iTop, DsMovementOptions.dsMove);
-								ps.Delete(sStartCom.Length - GetNewLineCount(sStartCom));
-								ps.GoToLine(iTop, DsMovementOptions.dsMove);
-								ps.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) - GetLineCount(sStartCom) - GetLineCount(sEndCom));
+								docSel.GoToLine(iBot, DsMovementOptions.dsMove);
+								docSel.Delete(sEndCom.Length - GetNewLineCount(sEndCom));
+								docSel.GoToLine(iTop, DsMovementOptions.dsMove);
+								docSel.Delete(sStartCom.Length - GetNewLineCount(sStartCom));
+								docSel.GoToLine(iTop, DsMovementOptions.dsMove);
+								docSel.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) - GetLineCount(sStartCom) - GetLineCount(sEndCom));
 							}
 							else
 							{
-								ps.GoToLine(iBot + 1, DsMovementOptions.dsMove);
-								ps.Text = sEndCom;
-								ps.GoToLine(iTop, DsMovementOptions.dsMove);
-								ps.Text = sStartCom;
-								ps.GoToLine(iTop, DsMovementOptions.dsMove);
-								ps.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) + GetLineCount(sStartCom) + GetLineCount(sEndCom));
+								docSel.GoToLine(iBot + 1, DsMovementOptions.dsMove);
+								docSel.Text = sEndCom;
+								docSel.GoToLine(iTop, DsMovementOptions.dsMove);
+								docSel.Text = sStartCom;
+								docSel.GoToLine(iTop, DsMovementOptions.dsMove);
+								docSel.LineDown(DsMovementOptions.dsExtend, ((iBot - iTop) + 1) + GetLineCount(sStartCom) + GetLineCount(sEndCom));
 							}
 						}
 						else
 						{
-							if (ps.Text.StartsWith(sLineCom, StringComparison.Ordinal))
+							if (docSel.Text.StartsWith(sLineCom, StringComparison.Ordinal))
 							{
 								for (int iLine = iTop; iLine <= iBot; iLine++)
 								{
 									// only the lines that start with the comment
-									ps.GoToLine(iLine, DsMovementOptions.dsMove);
-									ps.LineDown(DsMovementOptions.dsExtend, 1);
-									if (!ps.Text.StartsWith(sLineCom, StringComparison.Ordinal))
+									docSel.GoToLine(iLine, DsMovementOptions.dsMove);
+									docSel.LineDown(DsMovementOptions.dsExtend, 1);
+									if (!docSel.Text.StartsWith(sLineCom, StringComparison.Ordinal))
 										continue;
-									ps.GoToLine(iLine, DsMovementOptions.dsMove);
-									ps.Delete(sLineCom.Length);
+									docSel.GoToLine(iLine, DsMovementOptions.dsMove);
+									docSel.Delete(sLineCom.Length);
 								}
 							}
 							else
 							{
 								for (int iLine = iTop; iLine <= iBot; iLine++)
 								{
-									ps.GoToLine(iLine, DsMovementOptions.dsMove);
-									ps.Text = sLineCom;
+									docSel.GoToLine(iLine, DsMovementOptions.dsMove);
+									docSel.Text = sLineCom;
 								}
 							}
-							ps.GoToLine(iTop, DsMovementOptions.dsMove);
-							ps.LineDown(DsMovementOptions.dsExtend, (iBot - iTop) + 1);
+							docSel.GoToLine(iTop, DsMovementOptions.dsMove);
+							docSel.LineDown(DsMovementOptions.dsExtend, (iBot - iTop) + 1);
 						}
 						return true;
 					}
 				}
 				else
 				{
-					MessageBox.Show("No active document!", "AutoCommenter");
+					MessageBox.Show("No active document!", MSG_TITLE);
 				}
 			}
 			catch (Exception e)
 			{
-				MessageBox.Show(e.Message, "AutoCommenter");
+				MessageBox.Show(e.Message, MSG_TITLE);
 			}
 			finally
 			{
-				if (ps != null)
+				if (docSel != null)
 				{
-					Marshal.ReleaseComObject(ps);
+					Marshal.ReleaseComObject(docSel);
 				}
-				if (ps2 != null)
+				if (doc != null)
 				{
-					Marshal.ReleaseComObject(ps2);
+					Marshal.ReleaseComObject(doc);
 				}
 				if (App != null)
 				{
