@@ -49,7 +49,7 @@ namespace IDManager
 
 		public void SaveData()
 		{
-			RegistryUtils.WriteProfileString("RHParser","IDArrayPreDevs", Utils.Base64FromString(Text));
+			RegistryUtils.WriteProfileString(RHParser.REG_ROOT,RHParser.REG_PREDEF, Utils.Base64FromString(Text));
 		}
 
 		public void LoadDefault()
@@ -59,7 +59,7 @@ namespace IDManager
 
 		public void LoadData()
 		{
-			Text = Utils.Base64ToString(RegistryUtils.GetProfileString("RHParser","IDArrayPreDevs", ""));
+			Text = Utils.Base64ToString(RegistryUtils.GetProfileString(RHParser.REG_ROOT,RHParser.REG_PREDEF, ""));
 			if (Text == "")
 				LoadDefault();
 		}

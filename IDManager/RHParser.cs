@@ -101,8 +101,7 @@ namespace IDManager
 			StreamReader sr = null ;
 			try {
 				sr = new StreamReader ( sfile, System.Text.Encoding.Default ) ;
-				string s = sr.ReadToEnd () ;
-				return s ;
+				return sr.ReadToEnd () ;
 			}
 			catch ( System.Exception ex ) {
 				MessageBox.Show ( ex.Message, MSG_TITLE ) ;
@@ -146,7 +145,7 @@ namespace IDManager
 				s = ResourceUtils.ReadText ( "IDManager.Resources", "IDArray.txt" ) ;
 				RegistryUtils.WriteProfileString ( REG_ROOT, REG_PREDEF, Utils.Base64FromString ( s ) ) ;
 			}
-			string[] aStr = s.Replace ( "\r\n", "\n" ).Split ( (char) '\n' ) ;
+			string[] aStr = s.Replace ( "\r\n", "\n" ).Split ( '\n' ) ;
 			for ( int i=0 ; i<aStr.Length ; i++ ) {
 				if ( aStr[i].IndexOf ( "{0}" ) >= 0 ) {
 					if ( al != null ) {

@@ -202,9 +202,9 @@ namespace IDManager
 
 		public void SaveData()
 		{
-			RegistryUtils.WriteProfileInt("RHParser","ReadInitial", cbReadInitial.Checked ? 1 : 0);
-			RegistryUtils.WriteProfileString("RHParser","IDDStartNumbers", Utils.Base64FromString(GetListFromTable(dtPrefixes)));
-			RegistryUtils.WriteProfileString("RHParser","IDDFixedNumbers", Utils.Base64FromString(GetListFromTable(dtFixed)));
+			RegistryUtils.WriteProfileInt(RHParser.REG_ROOT,RHParser.REG_READINITIAL, cbReadInitial.Checked ? 1 : 0);
+			RegistryUtils.WriteProfileString(RHParser.REG_ROOT,RHParser.REG_IDD_NUMBERS, Utils.Base64FromString(GetListFromTable(dtPrefixes)));
+			RegistryUtils.WriteProfileString(RHParser.REG_ROOT,RHParser.REG_IDD_FIXEDNUMBERS, Utils.Base64FromString(GetListFromTable(dtFixed)));
 		}
 
 		public void LoadDefault()
@@ -224,9 +224,9 @@ namespace IDManager
 			m_SuppressModify = true;
 			dtPrefixes.Clear();
 			dtFixed.Clear();
-			RHParser.ReadInitialValues(dtPrefixes, "IDDStartNumbers", "Prefix.txt");
-			RHParser.ReadInitialValues(dtFixed, "IDDFixedNumbers", "Fixed.txt");
-			cbReadInitial.Checked = RegistryUtils.GetProfileInt("RHParser","ReadInitial", 0) == 1;
+			RHParser.ReadInitialValues(dtPrefixes, RHParser.REG_IDD_NUMBERS, "Prefix.txt");
+			RHParser.ReadInitialValues(dtFixed, RHParser.REG_IDD_FIXEDNUMBERS, "Fixed.txt");
+			cbReadInitial.Checked = RegistryUtils.GetProfileInt(RHParser.REG_ROOT,RHParser.REG_READINITIAL, 0) == 1;
 			m_SuppressModify = false;
 		}
 

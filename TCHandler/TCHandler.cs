@@ -138,8 +138,7 @@ namespace TCHandler
 
 		private static string DoTabbedOutput(string sTxt, string sPrefix)
 		{
-			string sRet = sTxt;
-			string[] arr = sRet.Split('\n');
+			string[] arr = sTxt.Split('\n');
 			string sTab = "";
 			for (int i = 0; i < arr.Length; i++)
 			{
@@ -198,7 +197,7 @@ namespace TCHandler
 
 		public void SaveData()
 		{
-			RegistryUtils.WriteProfileString("TCHandler", "Exception", Utils.Base64FromString(this.Text));
+			RegistryUtils.WriteProfileString(TCHandler.REG_ROOT, TCHandler.REG_EXCEPTION, Utils.Base64FromString(this.Text));
 		}
 
 		public void LoadDefault()
@@ -208,7 +207,7 @@ namespace TCHandler
 
 		public void LoadData()
 		{
-			this.Text = Utils.Base64ToString(RegistryUtils.GetProfileString("TCHandler", "Exception"));
+			this.Text = Utils.Base64ToString(RegistryUtils.GetProfileString(TCHandler.REG_ROOT, TCHandler.REG_EXCEPTION));
 			this.Modified = false;
 		}
 
@@ -216,7 +215,7 @@ namespace TCHandler
 		{
 			if (this.sme != null && this.Modified)
 			{
-				this.sme(this as IConfigPlugIn, e);
+				this.sme(this, e);
 			}
 		}
 

@@ -27,16 +27,16 @@ namespace VS6AddInUtils
 		/// <returns>content as string</returns>
 		public static string ReadText(string BasePath, string sFile)
 		{		
-			StreamReader o = null;
+			StreamReader sr = null;
 			try 
 			{
-				o = new StreamReader(Assembly.GetAssembly(typeof(ResourceUtils)).GetManifestResourceStream(BasePath + "." + sFile));
-				return o.ReadToEnd();
+				sr = new StreamReader(Assembly.GetAssembly(typeof(ResourceUtils)).GetManifestResourceStream(BasePath + "." + sFile));
+				return sr.ReadToEnd();
 			}
 			finally
 			{
-				if (null != o)
-					o.Close();
+				if (null != sr)
+					sr.Close();
 			}
 		}
 
