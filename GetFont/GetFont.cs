@@ -54,7 +54,7 @@ namespace GetFont {
 
             try {
                 // Need Text document and selection
-                genericDoc = ((IApplication) App).ActiveDocument as IGenericDocument;
+                genericDoc = App.ActiveDocument as IGenericDocument;
                 if (genericDoc != null) {
                     textDoc = genericDoc as ITextDocument;
                     if (textDoc != null) {

@@ -49,7 +49,7 @@ class CVS6AddIn
                 pApp = Marshal.GetObjectForIUnknown(pIApp);
 				object[] args = new object[3];
 				args[0] = pApp;
-				args[1] = (byte)(bFirstTime != 0 ? 1 : 0) != 0;
+				args[1] = bFirstTime != 0;
 				args[2] = dwCookie;
 				m_pType.InvokeMember("ConnectPlugIns", BindingFlags.InvokeMethod | BindingFlags.Static | BindingFlags.Public, null, null, args);
 				results = 1;
@@ -99,7 +99,7 @@ class CVS6AddIn
 			try
 			{
 				object[] args = new object[1];
-				args[0] = (byte)(bLastTime != 0 ? 1 : 0) != 0;
+				args[0] = bLastTime != 0;
 				m_pType.InvokeMember("ShutDown", BindingFlags.InvokeMethod | BindingFlags.Static | BindingFlags.Public, null, null, args);
 			}
 			catch (Exception ex)

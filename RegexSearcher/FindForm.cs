@@ -773,7 +773,7 @@ namespace RegexSearcher
 			BuildArchiveMenu();
 		}
 
-		private void menuItemA_Click(object sender, System.EventArgs e)
+		private void menuItemArchive_Click(object sender, System.EventArgs e)
 		{
 			System.Windows.Forms.MenuItem mi = sender as System.Windows.Forms.MenuItem;
 
@@ -823,7 +823,7 @@ namespace RegexSearcher
 			}
 		}
 
-		private void AddNewItem(string Name)
+		private void AddNewItem(string sName)
 		{
 			System.Windows.Forms.MenuItem miNew = null;
 
@@ -840,8 +840,8 @@ namespace RegexSearcher
 			}
 			miNew = new System.Windows.Forms.MenuItem();
 			miNew.Index = m_nItemCount%10;
-			miNew.Text = Name;
-			miNew.Click += new System.EventHandler(this.menuItemA_Click);
+			miNew.Text = sName;
+			miNew.Click += new System.EventHandler(this.menuItemArchive_Click);
 			m_micLast.Add(miNew);
 
 			m_nItemCount++;

@@ -375,13 +375,13 @@ namespace RegexSearcher
 		private void SearchFiles(Regex exp, string folder, string exts, bool bRecurse) 
 		{ 
 		    if (CancelHit) return; 
-		    string[] files = exts.Split(new char[] {';'}, StringSplitOptions.RemoveEmptyEntries); 
+		    string[] filters = exts.Split(new char[] {';'}, StringSplitOptions.RemoveEmptyEntries); 
 		    DirectoryInfo	di = new DirectoryInfo(folder); 
-		    if (files.Length == 0) // no filter - search all files 
-			    files = new string[] {"*.*"}; 
-			for (int i = 0; i < files.Length && !CancelHit; i++) 
+		    if (filters.Length == 0) // no filter - search all files 
+			    filters = new string[] {"*.*"}; 
+			for (int i = 0; i < filters.Length && !CancelHit; i++) 
 			{ 
-			    FileInfo[] fis = di.GetFiles(files[i]); 
+			    FileInfo[] fis = di.GetFiles(filters[i]); 
 			    for (int f = 0; f < fis.Length && !CancelHit; f++) 
 			    { 
 				    SearchString(fis[f].FullName, Utils.ReadFile(fis[f].FullName), exp); 

@@ -94,9 +94,7 @@ namespace SimpleTools
 		/// </summary>
 		public System.Windows.Forms.Control[] GetConfigObjects()
 		{
-            System.Windows.Forms.Control[] ctrlList = new System.Windows.Forms.Control[0];
-
-            return ctrlList;
+            return new System.Windows.Forms.Control[0];
         }
 
         /// <summary>

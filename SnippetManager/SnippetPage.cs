@@ -219,9 +219,9 @@ namespace SnippetManager
 				{
 					try
 					{
-						string ss = (string)e.Data.GetData(typeof(string));
-						string name = ReplaceControls(ss.Substring(0, Math.Min(100, ss.Length))) + "...";
-						m_Store.Add(new Snippet(name, ss));
+						string sText = (string)e.Data.GetData(typeof(string));
+						string name = ReplaceControls(sText.Substring(0, Math.Min(100, sText.Length))) + "...";
+						m_Store.Add(new Snippet(name, sText));
 						lvSnippets.Items.Add(name, 0);
 					}
 					catch (Exception ex)

@@ -247,16 +247,16 @@ namespace VS6AddInUtils
                 //  SCC_Project_Name = "$/DataStore", IWAAAAAA
                 //  SCC_Local_Path = "."
 
-                string sData1;
+                string sFileText;
 
                 using (StreamReader sr = new StreamReader(fiSCC.FullName, System.Text.Encoding.Default))
                 {
-                    sData1 = sr.ReadToEnd();
+                    sFileText = sr.ReadToEnd();
                 }
 
                 // the section of this project, where the file has one for each project ("[Calc.dsp]")
-                int nSection = sData1.IndexOf("[" + fi.Name + "]", StringComparison.OrdinalIgnoreCase);
-                Match mat = Regex.Match(sData1.Substring(Math.Max(nSection, 0)), @"^\s*SCC_Aux_Path\s*=\s*""(?'Path'[^""\r\n]*)"".*?^\s*SCC_Project_Name\s*=\s*""(?'Project'[^""\r\n]*)""\s*,\s*(?'Data'[^\r\n]*)\r\n"
+                int nSection = sFileText.IndexOf("[" + fi.Name + "]", StringComparison.OrdinalIgnoreCase);
+                Match mat = Regex.Match(sFileText.Substring(Math.Max(nSection, 0)), @"^\s*SCC_Aux_Path\s*=\s*""(?'Path'[^""\r\n]*)"".*?^\s*SCC_Project_Name\s*=\s*""(?'Project'[^""\r\n]*)""\s*,\s*(?'Data'[^\r\n]*)\r\n"
                                                     , RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
                 if (mat.Success)
@@ -273,14 +273,14 @@ namespace VS6AddInUtils
                 //  # PROP Scc_ProjName "DataStore"
                 //  # PROP Scc_LocalPath "."
 
-                string sData1;
+                string sFileText;
 
                 using (StreamReader sr = new StreamReader(fi.FullName, System.Text.Encoding.Default))
                 {
-                    sData1 = sr.ReadToEnd();
+                    sFileText = sr.ReadToEnd();
                 }
 
-                Match mat = Regex.Match(sData1, @"^\s*#\s*PROP\s+Scc_ProjName\s*""""(?'Project'.*)""\s*,\s*(?'Data'.*)""\r\n"
+                Match mat = Regex.Match(sFileText, @"^\s*#\s*PROP\s+Scc_ProjName\s*""""(?'Project'.*)""\s*,\s*(?'Data'.*)""\r\n"
                                                     , RegexOptions.Multiline | RegexOptions.IgnoreCase);
 
                 if (mat.Success)

@@ -136,7 +136,7 @@ namespace WinDiffer
 
         public void SaveData()
 		{
-			RegistryUtils.WriteProfileString(MSG_TITLE, WinDiffCaller.REG_WINDIFFPATH, tPfad.Text);
+			RegistryUtils.WriteProfileString(WinDiffCaller.REG_ROOT, WinDiffCaller.REG_WINDIFFPATH, tPfad.Text);
 		}
 		
 		public void LoadDefault()
@@ -149,7 +149,7 @@ namespace WinDiffer
 		public void LoadData()
 		{
             m_SuppressModify = true;
-			this.tPfad.Text  = RegistryUtils.GetProfileString(MSG_TITLE, WinDiffCaller.REG_WINDIFFPATH, Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles)+@"\Microsoft Visual Studio\COMMON\Tools\windiff.exe");
+			this.tPfad.Text  = RegistryUtils.GetProfileString(WinDiffCaller.REG_ROOT, WinDiffCaller.REG_WINDIFFPATH, Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles)+@"\Microsoft Visual Studio\COMMON\Tools\windiff.exe");
             m_SuppressModify = false;
 
         }
